@@ -1,0 +1,275 @@
+namespace CcDirector.Gateway.Contracts;
+
+/// <summary>
+/// One row of the factory email drawer: a timeline card the conductor built.
+/// </summary>
+public sealed class FactoryEmailDto
+{
+    /// <summary>The run timestamp the server keys the record on.</summary>
+    public DateTime BoundaryUtc { get; set; }
+    /// <summary>Stable id, slot_key/boundary.</summary>
+    public string Id { get; set; } = "";
+    /// <summary>The slot key, found, delivered or running.</summary>
+    public string SlotKey { get; set; } = "";
+    /// <summary>The slot shown as a pill, Found, First delivery or Running.</summary>
+    public string Slot { get; set; } = "";
+    /// <summary>found, delivered or running.</summary>
+    public string Kind { get; set; } = "";
+    /// <summary>rendered or queued.</summary>
+    public string State { get; set; } = "";
+    /// <summary>The body instant, the run timestamp.</summary>
+    public DateTime? SentUtc { get; set; }
+    /// <summary>The subject line.</summary>
+    public string Title { get; set; } = "";
+    /// <summary>The factories the sentence joined into one subject, named first.</summary>
+    public List<string> Factories { get; set; } = new();
+    /// <summary>Problems in the boundary, used on found rows.</summary>
+    public int ProblemCount { get; set; }
+    /// <summary>The one line detail the conductor sent, such as a sentence explaining a first delivery.</summary>
+    public string? Detail { get; set; }
+    /// <summary>The server-rendered HTML body the drawer shows; null while still queued.</summary>
+    public string? Html { get; set; }
+}
+
+/// <summary>
+/// A factory's state embedded in an action response so the caller repaints without refetching.
+/// </summary>
+public sealed class FactoryEmailSwitchDto
+{
+    /// <summary>Whether mail is on after the action.</summary>
+    public bool Enabled { get; set; }
+}
+
+/// <summary>
+/// What the factory email drawer needs: the timeline of rows.
+/// </summary>
+public sealed class FactoryEmailsDto
+{
+    /// <summary>The rows the conductor built, newest first.</summary>
+    public List<FactoryEmailDto> Emails { get; set; } = new();
+    /// <summary>Rows returned.</summary>
+    public int Count { get; set; }
+    /// <summary>The single factory scoping a listing, null for the center-wide one.</summary>
+    public string? Factory { get; set; }
+}
+
+/// <summary>
+/// The rows under one area heading of a factory's Files tab.
+/// </summary>
+public sealed class FactoryFilesAreaDto
+{
+    /// <summary>The area key, attachments or its folder name.</summary>
+    public string Key { get; set; } = "";
+    /// <summary>The area heading.</summary>
+    public string Heading { get; set; } = "";
+
+    /// <summary>How many files the heading names, including one beneath a folder.</summary>
+    public string CountText { get; set; } = "";
+
+    /// <summary>The line shown under an area that has no files.</summary>
+    public string EmptyText { get; set; } = "";
+
+    /// <summary>The file and folder rows.</summary>
+    public List<FactoryFilesTreeRowDto> Rows { get; set; } = new();
+}
+
+/// <summary>
+/// A factory's Files tab: its File-Holder paths, the two files columns, and their toolbar.
+/// </summary>
+public sealed class FactoryFilesTabViewDto
+{
+    /// <summary>The factory whose files are listed.</summary>
+    public string Factory { get; set; } = "";
+    /// <summary>The line heading above the file columns.</summary>
+    public string Heading { get; set; } = "";
+    /// <summary>The File Holder detail in the Areas link's popover.</summary>
+    public string AreasInfoText { get; set; } = "";
+    /// <summary>The File Holder detail in the Files link's popover.</summary>
+    public string FileInfoText { get; set; } = "";
+    /// <summary>The Areas tooltip label; empty makes the Areas link a plain title attribute.</summary>
+    public string AreasInfoLabel { get; set; } = "";
+    /// <summary>The Files tooltip label; empty makes the Files link a plain title attribute.</summary>
+    public string FileInfoLabel { get; set; } = "";
+    /// <summary>The New Folder form button label.</summary>
+    public string NewFolderLabel { get; set; } = "";
+    /// <summary>The label of the button that opens the New Folder form.</summary>
+    public string NewFolderOpenLabel { get; set; } = "";
+    /// <summary>The Upload Files button label shown while the picked files upload.</summary>
+    public string UploadBusyLabel { get; set; } = "";
+    /// <summary>The route the Save button posts to.</summary>
+    public string SaveHref { get; set; } = "";
+    /// <summary>The Cancel icon button tooltip.</summary>
+    public string CancelLabel { get; set; } = "";
+    /// <summary>The attachments-Move dialog content; null when there is none.</summary>
+    public FactoryAttachmentsMoveDto? AttachmentsMove { get; set; }
+    /// <summary>The line shown under a history column that has no versions yet.</summary>
+    public string NoFileText { get; set; } = "";
+    /// <summary>The right column's footer measurement.</summary>
+    public string FooterText { get; set; } = "";
+    /// <summary>The right column footer icon's popover.</summary>
+    public string FooterInfoText { get; set; } = "";
+    /// <summary>The tooltip label behind the right column's footer icon.</summary>
+    public string FooterInfoLabel { get; set; } = "";
+    /// <summary>The History Files column heads.</summary>
+    public List<string> Columns { get; set; } = new();
+    /// <summary>The folder tree within History Files.</summary>
+    public List<FactoryFilesAreaDto> Areas { get; set; } = new();
+    /// <summary>The line replacing both columns when the factory has no File Holder road at all.</summary>
+    public string? NotSetUpText { get; set; }
+    /// <summary>The Upload Files button label (archivist and admin).</summary>
+    public string UploadLabel { get; set; } = "";
+    /// <summary>The New Folder folder-name input label.</summary>
+    public string NewFolderNameLabel { get; set; } = "";
+}
+
+/// <summary>
+/// The attachments-Move dialog content: the File Holder addresses and the move that resets them.
+/// </summary>
+public sealed class FactoryAttachmentsMoveDto
+{
+    /// <summary>The attachment paths.</summary>
+    public List<string> Paths { get; set; } = new();
+
+    /// <summary>The line naming how many further paths are not listed; null when all are listed.</summary>
+    public string? MorePathsText { get; set; }
+
+    /// <summary>Names a path with no road under it yet, such as "Not set up".</summary>
+    public string NotSetUpLabel { get; set; } = "";
+
+    /// <summary>The line shown when no path is set up yet; null otherwise.</summary>
+    public string? NotSetUpText { get; set; }
+
+    /// <summary>The Move this path label, disabled while nothing changes.</summary>
+    public FactoryFileActionDto? Move { get; set; }
+
+    /// <summary>The checkbox's right label, the action it names and the road it stands for.</summary>
+    public string LineText { get; set; } = "";
+
+    /// <summary>The attachment paths' link tooltip, Show the attachments dialog.</summary>
+    public string ShowLabel { get; set; } = "";
+
+    /// <summary>The attachment paths' icon tooltip once the Show box opens, Hide the attachments dialog.</summary>
+    public string HideLabel { get; set; } = "";
+
+    /// <summary>The Files tab's one-line preview beside the attachment paths' Show link.</summary>
+    public string PreviewText { get; set; } = "";
+}
+
+/// <summary>
+/// One version row of the File History modal.
+/// </summary>
+public sealed class FactoryFileVersionRowDto
+{
+    /// <summary>The version number shown as v&lt;n&gt;.</summary>
+    public int Version { get; set; }
+
+    /// <summary>The version title, the original file name at version 1.</summary>
+    public string Title { get; set; } = "";
+    /// <summary>The Title field's label and the Versions field's first column head.</summary>
+    public string TitleLabel { get; set; } = "";
+    /// <summary>The state word shown in the row.</summary>
+    public string StateWord { get; set; } = "";
+    /// <summary>The tone of that state's wpp-tile: green for current, grey and struck for removed.</summary>
+    public string StateTone { get; set; } = "";
+    /// <summary>The uploader or removing reader's name.</summary>
+    public string WhoText { get; set; } = "";
+    /// <summary>When the version was added.</summary>
+    public string WhenText { get; set; } = "";
+    /// <summary>The version's size.</summary>
+    public string SizeText { get; set; } = "";
+    /// <summary>The version's note.</summary>
+    public string NoteText { get; set; } = "";
+    /// <summary>The label behind this row's maker-note icon button, the maker's note for this version.</summary>
+    public string MakerNote { get; set; } = "";
+    /// <summary>Replace File, Remove File, Move Version and Download, whichever the caller's role and state allow.</summary>
+    public List<FactoryFileActionDto> Actions { get; set; } = new();
+
+    /// <summary>The Download entry the Versions field's last column shows as an icon button; null on a removed row with a thin tier.</summary>
+    public FactoryFileActionDto? Download { get; set; }
+}
+
+/// <summary>
+/// One comment row of the File History modal.
+/// </summary>
+public sealed class FactoryFileCommentRowDto
+{
+    /// <summary>The comment's amber tag pill, the version it is on.</summary>
+    public string OnText { get; set; } = "";
+    /// <summary>The posting reader's name, for the sentence lead.</summary>
+    public string WhoText { get; set; } = "";
+    /// <summary>The local datetime form, for the sentence lead.</summary>
+    public string WhenText { get; set; } = "";
+    /// <summary>The comment text beneath the lead.</summary>
+    public string Text { get; set; } = "";
+}
+
+/// <summary>
+/// The content of a factory's File History modal: a table of versions with their actions and comments.
+/// </summary>
+public sealed class FactoryFileDetailViewDto
+{
+    /// <summary>The file the modal shows.</summary>
+    public Guid FileId { get; set; }
+    /// <summary>The header line on a removed file, "deleted on {date}, by {name}".</summary>
+    public string? RemovedText { get; set; }
+    /// <summary>The separate Download Source control; null on a removed file.</summary>
+    public FactoryFileActionDto? Download { get; set; }
+    /// <summary>The empty comments line, factory-specific.</summary>
+    public string? CommentsEmptyText { get; set; }
+    /// <summary>The modal heading, the file's name.</summary>
+    public string Heading { get; set; } = "";
+    /// <summary>The header line, the File Holder path the file lives under.</summary>
+    public string PlaceText { get; set; } = "";
+    /// <summary>The header line under the heading.</summary>
+    public string LineText { get; set; } = "";
+    /// <summary>The Move file Settings popover label.</summary>
+    public string MenuLabel { get; set; } = "";
+    /// <summary>The Move file Settings popover's title, for its close button's tooltip.</summary>
+    public string MenuTitle { get; set; } = "";
+    /// <summary>The Versions field's column heads, ready to pass to wpp-list as the sole legend.</summary>
+    public List<string> VersionColumns { get; set; } = new();
+    /// <summary>The Versions field's newest-first rows, with both their access icons.</summary>
+    public List<FactoryFileVersionRowDto> Versions { get; set; } = new();
+    /// <summary>The Comments field's legend (Time sent/Sender/Comment).</summary>
+    public string CommentsHeading { get; set; } = "";
+    /// <summary>The Comments field's sentence rows, newest first.</summary>
+    public List<FactoryFileCommentRowDto> Comments { get; set; } = new();
+    /// <summary>The file's actions, whichever the caller's role and state allow.</summary>
+    public List<FactoryFileActionDto> FileActions { get; set; } = new();
+    /// <summary>The modal's own Close, the actions column's Close hides the column instead.</summary>
+    public string CloseLabel { get; set; } = "";
+}
+
+/// <summary>
+/// One held copy of a factory's reference files: how many files it has, and its Bring back entry.
+/// </summary>
+public sealed class HeldFactoryFilesRowDto
+{
+    /// <summary>Always the factory's name; a row with no files never reaches this list.</summary>
+    public string Factory { get; set; } = "";
+    /// <summary>The "{N} file(s)" summary part of the sentence, without the leading subject.</summary>
+    public string FilesText { get; set; } = "";
+    /// <summary>The remaining summary, "; {M} can't be restored - their factory is gone." The row keeps one truthful line either way.</summary>
+    public string GoneText { get; set; } = "";
+    /// <summary>Always present: a row with nothing for its caller to run is a dead end the reader could mistake for its only part.</summary>
+    public FactoryFileActionDto BringBack { get; set; } = new();
+}
+
+/// <summary>
+/// The held-files drawer's content: one row per factory that still has held files.
+/// </summary>
+public sealed class HeldFactoryFilesViewDto
+{
+    /// <summary>Whether the drawer is wanted, including on a refresh that followed a Bring back.</summary>
+    public bool Show { get; set; }
+    /// <summary>The Head button label, fully composed with its count, empty when no drawer button follows.</summary>
+    public string ShowLabel { get; set; } = "";
+    /// <summary>The Close button label.</summary>
+    public string HideLabel { get; set; } = "";
+    /// <summary>The drawer heading.</summary>
+    public string Heading { get; set; } = "";
+    /// <summary>The one line under the heading, empty when the model has nothing to say.</summary>
+    public string IntroText { get; set; } = "";
+    /// <summary>One row per factory that held something.</summary>
+    public List<HeldFactoryFilesRowDto> Rows { get; set; } = new();
+}
