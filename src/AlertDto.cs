@@ -37,3 +37,6 @@ public sealed class AlertClearResponse
     /// <summary>How many rows were REMOVED — a no-op run clears zero and writes nothing.</summary>
     public int Cleared { get; set; }
 }
+
+/// <summary>One row of the unified alert list.</summary>
+public sealed class AlertDto { }

@@ -163,3 +163,6 @@ public sealed class SessionReceiptsDto
     /// </summary>
     public int Count { get; set; }
 }
+
+/// <summary>One item of an API-mode live page.</summary>
+public sealed class ApiModeLiveItem { }

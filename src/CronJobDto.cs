@@ -418,6 +418,12 @@ public sealed class CronSeatChoicesDto
     public List<CronFactoryChoiceDto> Factories { get; set; } = new();
 }
 
+/// <summary>One factory's stations to pick from.</summary>
+public sealed class CronFactoryChoiceDto
+{
+    public List<CronSeatChoiceDto> Stations { get; set; } = new();
+}
+
 public sealed class CronSeatChoiceDto
 {
     public string Id { get; set; } = "";
@@ -681,4 +687,16 @@ public static class DirectorOs
         MacOs => "Mac",
         _ => "Unknown",
     };
+}
+
+/// <summary>One machine's scheduled-job load.</summary>
+public sealed class CronMachineLoadDto { }
+
+/// <summary>One hosted team an enrol call answered for.</summary>
+public sealed class EnrollHostedTeam { }
+
+/// <summary>One open run problem.</summary>
+public sealed class CronRunProblemDto
+{
+    public string Station { get; set; } = "";
 }

@@ -11,6 +11,7 @@ public enum DesktopRelayFrameKind
     Data,
     Credit,
     Closed,
+    Cancel,
 }
 
 /// <summary>How a desktop relay stream is carried.</summary>

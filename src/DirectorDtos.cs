@@ -115,3 +115,9 @@ public sealed class SetResolvedRoleRequest
     /// </summary>
     public string Role { get; set; } = "";
 }
+
+/// <summary>How a session's mission button shows.</summary>
+public sealed class MissionButtonDisplay { }
+
+/// <summary>One repository.</summary>
+public sealed class RepositoryDto { }

@@ -38,3 +38,6 @@ public sealed class DirectoryListingDto
     /// </summary>
     public List<DirEntryDto> Entries { get; set; } = new();
 }
+
+/// <summary>One visible child directory of a listed folder.</summary>
+public sealed class DirEntryDto { }

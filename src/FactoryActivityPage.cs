@@ -17,3 +17,6 @@ public sealed class FactoryActivityPage
     /// <summary>The rows of this page.</summary>
     public List<FactoryActivityDto> Rows { get; set; } = [];
 }
+
+/// <summary>One row of the factory's activity log.</summary>
+public sealed class FactoryActivityDto { }

@@ -215,3 +215,6 @@ public sealed class FactoryActivityViewDto
     /// <summary>The save button's label.</summary>
     public string SaveLabel { get; set; } = "";
 }
+
+/// <summary>One agent row under a factory card.</summary>
+public sealed class FactoryAgentRowDto { }

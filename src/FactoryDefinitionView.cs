@@ -120,3 +120,9 @@ public sealed class SaveFactoryReportRequest
     /// <summary>The window's upper bound.</summary>
     public DateTime? ToUtc { get; set; }
 }
+
+/// <summary>One row of a factory report.</summary>
+public sealed class FactoryReportRowDto { }
+
+/// <summary>One saved factory report.</summary>
+public sealed class SavedFactoryReportDto { }

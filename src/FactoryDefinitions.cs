@@ -279,3 +279,9 @@ public sealed class ImportFactoryDefinitionRequest
     /// <summary>The pasted files by path.</summary>
     public Dictionary<string, string>? Content { get; set; }
 }
+
+/// <summary>One review finding on a factory definition.</summary>
+public sealed class FactoryDefinitionFindingDto { }
+
+/// <summary>The dependency plan for a definition change.</summary>
+public sealed class FactoryDefinitionPlanDto { }

@@ -507,3 +507,33 @@ public sealed class FactoryWatchStepDto
     public string Time { get; set; } = "";
     public string Words { get; set; } = "";
 }
+
+/// <summary>One activity row, worded for the page.</summary>
+public sealed class FactoryActivityRowViewDto { }
+
+/// <summary>One action on a factory file or path.</summary>
+public sealed class FactoryFileActionDto { }
+
+/// <summary>One file or folder row of a files tree.</summary>
+public sealed class FactoryFilesTreeRowDto { }
+
+/// <summary>A factory's or a routine's pause.</summary>
+public sealed class FactoryPauseDto { }
+
+/// <summary>A station's unlink of a schedule it owns.</summary>
+public sealed class FactorySeatUnlinkDto { }
+
+/// <summary>One line of the factory watch.</summary>
+public sealed class FactoryWatchLineDto { }
+
+/// <summary>One display segment of the factory watch.</summary>
+public sealed class FactoryWatchStationDto { }
+
+/// <summary>One trigger that wakes a station.</summary>
+public sealed class FactoryWokenByDto { }
+
+/// <summary>One character of the factory watch.</summary>
+public sealed class FactoryWatchCharacterDto
+{
+    public string? Station { get; set; }
+}

@@ -250,3 +250,6 @@ public sealed class PublishFactoryMapResponse
     /// <summary>When the map was saved.</summary>
     public DateTime PublishedUtc { get; set; }
 }
+
+/// <summary>One node of a factory table.</summary>
+public sealed class FactoryMapNodeRequest { }

@@ -174,3 +174,12 @@ public sealed class RestoreFactoryMemoryNoteRequest
     /// <summary>Current deleted-tombstone version guard.</summary>
     public int ExpectedVersion { get; set; }
 }
+
+/// <summary>One edge of the factory map.</summary>
+public sealed class FactoryMapEdgeDto { }
+
+/// <summary>One node of the factory map.</summary>
+public sealed class FactoryMapNodeDto { }
+
+/// <summary>One tab of a factory's tab strip.</summary>
+public sealed class FactoryTabDto { }

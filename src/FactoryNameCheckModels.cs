@@ -366,3 +366,9 @@ public sealed class FactoryRecordWriteResponse
     /// </summary>
     public FactoryAttachmentDto? Attachment { get; set; }
 }
+
+/// <summary>One finding of the factory name check.</summary>
+public sealed class FactoryNameFindingDto
+{
+    public string? StationId { get; set; }
+}

@@ -256,3 +256,6 @@ public sealed class FactoryRecordsDocumentVersionRowDto
     /// <summary>Row action's own full label — "Read &lt;name&gt; version &lt;n&gt; (&lt;state&gt;, &lt;date&gt;)".</summary>
     public string OpenLabel { get; set; } = "";
 }
+
+/// <summary>One stored file's row in the Documents section.</summary>
+public sealed class FactoryRecordsDocumentRowDto { }

@@ -472,3 +472,21 @@ public sealed class FactorySeatBriefDto
     /// <summary>"<c>Version history</c>", only for <see cref="State"/> "file" — null otherwise.</summary>
     public string? HistoryLabel { get; set; }
 }
+
+/// <summary>The Goal card.</summary>
+public sealed class FactoryGoalCardDto { }
+
+/// <summary>The Goal Number card.</summary>
+public sealed class FactoryGoalNumberCardDto { }
+
+/// <summary>One goal-number post.</summary>
+public sealed class GoalNumberDto { }
+
+/// <summary>One registered station of a factory.</summary>
+public sealed class RegisteredFactorySeatDto { }
+
+/// <summary>The Talk block of a factory page.</summary>
+public sealed class FactoryTalkDto
+{
+    public string? StationId { get; set; }
+}

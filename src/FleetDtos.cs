@@ -360,3 +360,33 @@ public sealed class FleetManagerEventAckRequest
     public List<string>? Ids { get; set; }
     public bool All { get; set; }
 }
+
+/// <summary>One machine's answer to a fan-out.</summary>
+public sealed class FanoutResult { }
+
+/// <summary>The details of a fleet decision.</summary>
+public sealed class FleetDecisionDetails { }
+
+/// <summary>One machine of the fleet.</summary>
+public sealed class FleetMachineDto { }
+
+/// <summary>One fleet-manager event.</summary>
+public sealed class FleetManagerEventDto { }
+
+/// <summary>The fleet's outcome tallies.</summary>
+public sealed class FleetOutcomeCounts { }
+
+/// <summary>The tallies of the fleet's owned sessions.</summary>
+public sealed class FleetOwnedSessionCounts { }
+
+/// <summary>One session the fleet manager owns.</summary>
+public sealed class FleetOwnedSessionDto { }
+
+/// <summary>One fleet lesson or preference.</summary>
+public sealed class FleetPreferenceDto { }
+
+/// <summary>The details of a ready report.</summary>
+public sealed class FleetReadyDetails { }
+
+/// <summary>One resource-window crossing mark.</summary>
+public sealed class ResourceCrossingMarkDto { }

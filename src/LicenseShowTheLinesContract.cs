@@ -233,4 +233,7 @@ namespace CcDirector.Gateway.Contracts
         /// </summary>
         public double  Percent   { get; set; }
     }
+
+    /// <summary>The fire drill's attention line.</summary>
+    public sealed class LicenseFireDrillAttentionDto { }
 }

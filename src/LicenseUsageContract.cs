@@ -224,4 +224,13 @@ namespace CcDirector.Gateway.Contracts
         public double? MonthlyPriceUsd { get; set; }
         public string  AccountEmail    { get; set; } = "";
     }
+
+    /// <summary>One plan choice.</summary>
+    public sealed class LicensePlanChoiceDto { }
+
+    /// <summary>One session on the plan.</summary>
+    public sealed class LicensePlanSessionDto { }
+
+    /// <summary>The plan's what-if.</summary>
+    public sealed class LicensePlanWhatIfDto { }
 }

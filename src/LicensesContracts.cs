@@ -372,3 +372,24 @@ public sealed class LicenseOutlookGapDto
     public DateTime EndUtc { get; set; }
     public string Text { get; set; } = "";
 }
+
+/// <summary>An account's sign-in expiry.</summary>
+public sealed class LicenseAccountSignInExpiryDto { }
+
+/// <summary>An account's extra usage.</summary>
+public sealed class LicenseExtraUsageDto { }
+
+/// <summary>One row of the licence forecast.</summary>
+public sealed class LicenseForecastRowDto { }
+
+/// <summary>The outlook's headline.</summary>
+public sealed class LicenseOutlookHeadlineDto { }
+
+/// <summary>One span of an outlook row.</summary>
+public sealed class LicenseOutlookSpanDto { }
+
+/// <summary>One licence to-do.</summary>
+public sealed class LicenseTodoDto { }
+
+/// <summary>The licence verdict.</summary>
+public sealed class LicenseVerdictDto { }

@@ -21,3 +21,6 @@ public sealed class PushedTurn
 
     public List<HistoryPartDto> Parts { get; set; } = new();
 }
+
+/// <summary>One part of a pushed transcript record.</summary>
+public sealed class HistoryPartDto { }

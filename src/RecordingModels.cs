@@ -41,3 +41,9 @@ public sealed record RecordingManifest(
     string Codec,
     List<RecordingChunkInfo> Chunks,
     List<RecordingNote> Notes);
+
+/// <summary>One stored chunk of a recording.</summary>
+public sealed record RecordingChunkInfo;
+
+/// <summary>One note taken on a recording.</summary>
+public sealed record RecordingNote;

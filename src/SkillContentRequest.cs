@@ -28,4 +28,7 @@ namespace CcDirector.Gateway.Contracts
         public string? AuthoredBy { get; set; }
         public string? ChangeNote { get; set; }
     }
+
+    /// <summary>One reference, script or asset file of a skill.</summary>
+    public sealed class SkillFileDto { }
 }

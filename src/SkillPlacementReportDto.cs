@@ -44,3 +44,9 @@ public sealed class SkillPlacementListResponse
     /// <summary>Whether any row is not clean, the header's at-a-glance tell.</summary>
     public bool AnyBroken { get; set; }
 }
+
+/// <summary>One problem in a placement report.</summary>
+public sealed class SkillPlacementProblemDto { }
+
+/// <summary>One skill's placement row.</summary>
+public sealed class SkillPlacementRowDto { }

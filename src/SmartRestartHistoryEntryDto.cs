@@ -34,3 +34,6 @@ public sealed class SmartRestartHistoryEntryDto
 
     public List<SmartRestartHistorySessionDto> Sessions { get; set; } = new();
 }
+
+/// <summary>One session of a past restart.</summary>
+public sealed class SmartRestartHistorySessionDto { }

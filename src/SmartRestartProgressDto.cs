@@ -73,3 +73,6 @@ public sealed class SmartRestartProgressDto
     /// </summary>
     public List<SmartRestartSessionDto> Sessions { get; set; } = new();
 }
+
+/// <summary>One session of a restart in progress.</summary>
+public sealed class SmartRestartSessionDto { }
