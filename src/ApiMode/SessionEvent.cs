@@ -192,3 +192,16 @@ public sealed record ConnectionEnded : SessionEvent
 	[JsonPropertyName("stderrTail")]
 	public required IReadOnlyList<string> StderrTail { get; init; }
 }
+
+/// <summary>One API-mode session event, read and written as its camelCase event word.</summary>
+[JsonPolymorphic(TypeDiscriminatorPropertyName = "event")]
+[JsonDerivedType(typeof(ToolCallFinished), "toolCallFinished")]
+[JsonDerivedType(typeof(TurnEnded), "turnEnded")]
+[JsonDerivedType(typeof(PermissionRequested), "permissionRequested")]
+[JsonDerivedType(typeof(InteractionRequested), "interactionRequested")]
+[JsonDerivedType(typeof(ConnectionReady), "connectionReady")]
+[JsonDerivedType(typeof(ConnectionEnded), "connectionEnded")]
+public abstract record SessionEvent;
+
+/// <summary>A session event that belongs to one turn.</summary>
+public abstract record SessionTurnEvent : SessionEvent;
