@@ -4,6 +4,57 @@ using System.Text.Json.Serialization;
 namespace CcDirector.Gateway.Contracts;
 
 /// <summary>
+/// One workspace record: the Director's stored file of what was running and how it ended. The user
+/// can hand-edit it, so a missing or unrecognised property is ordinary and never an error.
+/// </summary>
+public sealed class WorkspaceDocument
+{
+    public int SchemaVersion { get; set; }
+
+    public string Id { get; set; } = "";
+
+    public string Name { get; set; } = "";
+
+    public string Description { get; set; }
+
+    public string Origin { get; set; }
+
+    public string Machine { get; set; }
+
+    public string DirectorId { get; set; }
+
+    public string DirectorName { get; set; }
+
+    public string DirectorVersionBefore { get; set; }
+
+    public string DirectorVersionAfter { get; set; }
+
+    public DateTime? StartedAtUtc { get; set; }
+
+    public DateTime? CompletedAtUtc { get; set; }
+
+    public string Reason { get; set; }
+
+    /// <summary>One of <see cref="WorkspaceShutdownKinds"/>; any other word is kept as it came.</summary>
+    public string ShutdownKind { get; set; }
+
+    public string DirectorOutcome { get; set; }
+
+    public WorkspaceSessionOutcome SessionOutcome { get; set; }
+
+    public WorkspaceIntegrity Integrity { get; set; }
+
+    public List<WorkspaceSession> Sessions { get; set; } = new();
+
+    /// <summary>The team missions the sessions' <see cref="WorkspaceSession.Mission"/> refs name.</summary>
+    public List<WorkspaceMissionRef> TeamMissions { get; set; } = new();
+
+    /// <summary>Round-trip bucket for any property Director later adds to a workspace record.</summary>
+    [JsonExtensionData]
+    public Dictionary<string, JsonElement> Unknown { get; set; }
+}
+
+/// <summary>
 /// One session, as Claude Director's own workspace definition records it. This is a stored file the
 /// user can hand-edit, so a missing or unrecognised property is ordinary and never an error.
 /// </summary>
@@ -195,6 +246,60 @@ public sealed class WorkspaceSession
     public Dictionary<string, JsonElement> Unknown { get; set; }
 }
 
+/// <summary>A mission a session works on, by id and display name; either may be null.</summary>
+public sealed class WorkspaceMissionRef
+{
+    public string Id { get; set; }
+
+    public string Name { get; set; }
+
+    /// <summary>Round-trip bucket for any property Director later adds to a mission ref.</summary>
+    [JsonExtensionData]
+    public Dictionary<string, JsonElement> Unknown { get; set; }
+}
+
+/// <summary>The pooled worktree a session ran in.</summary>
+public sealed class PooledWorktreeRef
+{
+    /// <summary>Round-trip bucket for every property of a pooled worktree ref.</summary>
+    [JsonExtensionData]
+    public Dictionary<string, JsonElement> Unknown { get; set; }
+}
+
+/// <summary>The object form of a session's model (ADR-0011 phase 4A).</summary>
+public sealed class ModelDisplay
+{
+    public string Id { get; set; }
+
+    /// <summary>Round-trip bucket for any property Director later adds to a model display.</summary>
+    [JsonExtensionData]
+    public Dictionary<string, JsonElement> Unknown { get; set; }
+}
+
+/// <summary>
+/// Reads <see cref="WorkspaceSession.Model"/> as a string, or as the id of an object form; any other
+/// value is skipped and reads as null, so a hand-edited file never makes the whole document throw.
+/// </summary>
+public sealed class WorkspaceSessionModelConverter : JsonConverter<string>
+{
+    public override string Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+    {
+        switch (reader.TokenType)
+        {
+            case JsonTokenType.String:
+                return reader.GetString();
+            case JsonTokenType.StartObject:
+                return JsonSerializer.Deserialize<ModelDisplay>(ref reader, options)?.Id;
+            default:
+                reader.Skip();
+                return null;
+        }
+    }
+
+    public override void Write(Utf8JsonWriter writer, string value, JsonSerializerOptions options)
+        => writer.WriteStringValue(value);
+}
+
 /// <summary>What the session is doing inside its workspace.</summary>
 public sealed class WorkspaceSessionState
 {
@@ -318,6 +423,14 @@ public sealed class WorkspaceRestartPerformed
     public string NotVerified { get; set; }
 
     /// <summary>Round-trip bucket for any property Director later adds to a restart-performed record.</summary>
+    [JsonExtensionData]
+    public Dictionary<string, JsonElement> Unknown { get; set; }
+}
+
+/// <summary>The launcher a restarted Director came up under.</summary>
+public sealed class WorkspaceLauncherAfter
+{
+    /// <summary>Round-trip bucket for every property of a launcher-after record.</summary>
     [JsonExtensionData]
     public Dictionary<string, JsonElement> Unknown { get; set; }
 }
@@ -531,6 +644,63 @@ public sealed class WorkspaceCrashRecordRequest
 
     /// <summary>The dead Director's own journal, lifted from the workspace so that no later run can overwrite it.</summary>
     public CrashJournalDto Journal { get; set; } = new();
+}
+
+/// <summary>A Director's crash journal: the run that wrote it and the sessions it had open.</summary>
+public sealed class CrashJournalDto
+{
+    public string DirectorId { get; set; } = "";
+
+    public int Pid { get; set; }
+
+    public DateTimeOffset StartedAtUtc { get; set; }
+
+    /// <summary>The last time the Director wrote the journal - the latest moment it is known to have lived.</summary>
+    public DateTimeOffset LastUpdatedUtc { get; set; }
+
+    public string MachineName { get; set; } = "";
+
+    public List<CrashJournalSessionDto> Sessions { get; set; } = new();
+}
+
+/// <summary>One session as the crash journal recorded it.</summary>
+public sealed class CrashJournalSessionDto
+{
+    public string SessionId { get; set; }
+
+    public string Name { get; set; }
+
+    public string Agent { get; set; }
+
+    public string RepoPath { get; set; }
+
+    public string ControllerSessionId { get; set; }
+
+    public string OriginKind { get; set; }
+
+    public string Factory { get; set; }
+
+    public string FactoryStation { get; set; }
+
+    public int? FactoryDefinitionVersion { get; set; }
+
+    public string FactoryKit { get; set; }
+
+    public string LaunchModel { get; set; }
+
+    public string ConnectionMode { get; set; }
+
+    public string FactoryKitDirectory { get; set; }
+
+    public bool? FactoryHome { get; set; }
+
+    public string MissionId { get; set; }
+
+    public string MissionName { get; set; }
+
+    public string ClaudeSessionId { get; set; }
+
+    public DateTimeOffset CreatedAtUtc { get; set; }
 }
 
 /// <summary>The shape Gateway builds a crash record from - it still holds no representation of crash-runtime.md (SS5.5).</summary>
