@@ -54,3 +54,40 @@ public sealed class ConnectionChoiceDto
             IsDefault = m == defaultMode,
         }).ToList();
 }
+
+/// <summary>
+/// The connection mode tokens (the lowercase JSON the client switches on) and the words the
+/// launch form and <see cref="ConnectionChoiceDto"/> show for each. Not a closed set: a token
+/// outside these three keeps its own text as its label and has no description.
+/// </summary>
+public static class ConnectionModes
+{
+    public const string Terminal = "terminal";
+    public const string Structured = "structured";
+    public const string DirectPipe = "directPipe";
+
+    /// <summary>The short human label of <paramref name="mode"/>; an unknown token comes back as it came.</summary>
+    public static string LabelOf(string mode) => mode switch
+    {
+        Terminal => "Terminal",
+        Structured => "Structured",
+        DirectPipe => "Direct pipe",
+        _ => mode,
+    };
+
+    /// <summary>
+    /// The helper text of <paramref name="mode"/>, naming the agent (a blank agent is "Your
+    /// agent"); null for an unknown token.
+    /// </summary>
+    public static string? DescriptionOf(string mode, string? agentName)
+    {
+        var agent = string.IsNullOrWhiteSpace(agentName) ? "Your agent" : agentName.Trim();
+        return mode switch
+        {
+            Terminal => $"{agent} runs in a terminal window, and its output is read from the screen.",
+            Structured => $"{agent} runs without a window, and its output arrives as structured events.",
+            DirectPipe => $"{agent} is driven through a direct pipe, and its output is read from that pipe.",
+            _ => null,
+        };
+    }
+}
