@@ -48,7 +48,7 @@ public static class LicenseApproverContract
     /// 65-character name fail.
     /// </summary>
     public static readonly Regex BrowserProfileShape =
-        new("^[A-Za-z0-9][A-Za-z0-9 ._-]{0,63}$", RegexOptions.CultureInvariant);
+        new("^[A-Za-z0-9][A-Za-z0-9 ._-]{0,63}\\z", RegexOptions.CultureInvariant);
 }
 
 public sealed class LicenseApproverAssignments

@@ -245,7 +245,7 @@ public static class StationJsonBridge
                     // that value.
                     var kept = given.Where(v => v.Value is not null).ToList();
                     // Example: "seat": null, "station": "A" keeps "A". Two different non-null
-                    // values, or two nulls beside nothing else, throw.
+                    // values throw.
                     if (kept.Count > 0 && kept.Skip(1).All(v => SameValue(kept[0].Value, v.Value, info.Options)))
                         setters[property](obj, kept[0].Value);
                     else

@@ -103,6 +103,7 @@ public sealed class WorkspaceSession
     /// factory session); omitted from the file, so a record with no
     /// factory-kit context round-trips byte-identical.
     /// </summary>
+    [JsonIgnore(Condition = JsonIgnoreCondition.WhenWritingNull)]
     public string FactoryKitDirectory { get; set; }
 
     /// <summary>
@@ -111,6 +112,7 @@ public sealed class WorkspaceSession
     /// cross-user restore. Omitted in the common (false) case, so v0.01
     /// records stay byte-identical.
     /// </summary>
+    [JsonIgnore(Condition = JsonIgnoreCondition.WhenWritingNull)]
     public bool? FactoryHome { get; set; }
 
     /// <summary>
@@ -153,6 +155,7 @@ public sealed class WorkspaceSession
     /// omitted from the file when absent, so a workspace record with no
     /// factory-kit context round-trips byte-identical.
     /// </summary>
+    [JsonIgnore(Condition = JsonIgnoreCondition.WhenWritingNull)]
     public string FactoryKit { get; set; }
 
     public string LaunchModel { get; set; }

@@ -134,4 +134,11 @@ public class SmallFoldTests
         Assert.False(LicenseSignInReasons.IsAutomatic("renewal"));
         Assert.False(LicenseSignInReasons.IsAutomatic(null));
     }
+
+    [Fact]
+    public void BrowserProfileShapeTakesOneWholeName()
+    {
+        Assert.Matches(LicenseApproverContract.BrowserProfileShape, "Profile 1");
+        Assert.DoesNotMatch(LicenseApproverContract.BrowserProfileShape, "Profile 1\n");
+    }
 }

@@ -115,6 +115,8 @@ public class WorkspaceTests
         Assert.Equal(9, (int)written["sessions"][0]["pooledWorktree"]["lease"]);
         Assert.Equal("kim", (string)written["sessions"][1]["mission"]["owner"]);
         Assert.True((bool)written["sessions"][2]["sessionExtra"]);
+        Assert.All(new[] { "factoryKit", "factoryKitDirectory", "factoryHome" },
+            key => Assert.False(written["sessions"][0].AsObject().ContainsKey(key)));
     }
 
     [Fact]
