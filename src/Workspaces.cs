@@ -803,7 +803,7 @@ public static class WorkspaceCrashRecords
         // because nothing passed in carries the dead Director's version, and DirectorVersionAfter
         // is the caller's own. The record is never ready to restart, because no session wrote a
         // handover. The problem line is added to the list the integrity object already creates.
-        var document = new WorkspaceDocument
+        return new WorkspaceDocument
         {
             SchemaVersion = 1,
             Id = request.Id,
@@ -830,8 +830,6 @@ public static class WorkspaceCrashRecords
             },
             Sessions = sessions,
         };
-
-        return document;
     }
 }
 
