@@ -38,7 +38,7 @@ public sealed class ConnectionChoiceDto
     /// Terminal (the older-gateway default) is the default mode here.
     /// </summary>
     public static List<ConnectionChoiceDto> For(IEnumerable<string> modes, string? agentName) =>
-        For(modes, agentName, "terminal");
+        For(modes, agentName, ConnectionModes.Terminal);
 
     /// <summary>
     /// The explicit-default overload: <paramref name="defaultMode"/> names which choice the
